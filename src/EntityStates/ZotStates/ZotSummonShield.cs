@@ -1,0 +1,73 @@
+using System;
+using UnityEngine;
+using UnityEngine.Networking;
+using RoR2;
+using EntityStates;
+
+namespace EntityStates.ZotStates
+{
+    public class ZotSummonShield : BaseState
+    {
+        private float duration;
+        private float stopwatch;
+        private Animator modelAnimator;
+        private Transform modelTransform;
+
+        public object Summonduration { get; private set; }
+
+        public override void OnEnter()
+        {
+            base.OnEnter();
+
+            duration = 5f;
+            modelAnimator = GetModelAnimator();
+            modelTransform = GetModelTransform();
+            ChildLocator component = modelTransform.GetComponent<ChildLocator>();
+
+            //Play Animation on Summon
+            PlayAnimation("Shields In Or Out", "ShieldsOut", null, duration);
+
+            //Vfx
+            if (component)
+            {
+                GameObject VagrantNova = Resources.Load<GameObject>("prefabs/effects/impacteffects/VagrantCannonExplosion");
+                GameObject FusionEffect = Resources.Load<GameObject>("prefabs/effects/impacteffects/FusionCellExplosion");
+                Transform transform = component.FindChild("LeftHand");
+                Transform transform2 = component.FindChild("RightHand");
+                if (transform)
+                {
+                    EffectData effectData = new EffectData();
+                    effectData.origin = transform.position;
+                    effectData.scale = 1f;
+                    EffectManager.SpawnEffect(VagrantNova, effectData, false);
+                }
+                if (transform2)
+                {
+                    EffectData effectData = new EffectData();
+                    effectData.origin = transform2.position;
+                    effectData.scale = 1f;
+                    EffectManager.SpawnEffect(FusionEffect, effectData, false);
+                }
+            }
+            Summonduration.Equals(true);
+        }
+
+        public override InterruptPriority GetMinimumInterruptPriority()
+        {
+            return InterruptPriority.Any;
+        }
+        public override void FixedUpdate()
+        {
+            base.FixedUpdate();
+            if (isAuthority)
+            {
+                EldritchFury nextState = new EldritchFury();
+                outer.SetState(nextState);
+            }
+        }
+        public override void OnExit()
+        {
+            base.OnExit();
+        }
+    }
+}
