@@ -49,7 +49,7 @@ namespace EntityStates.ZotStates
                     EffectManager.SpawnEffect(FusionEffect, effectData, false);
                 }
             }
-            Summonduration.Equals(true);
+            Summonduration = true;
         }
 
         public override InterruptPriority GetMinimumInterruptPriority()
