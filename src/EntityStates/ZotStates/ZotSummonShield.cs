@@ -61,8 +61,7 @@ namespace EntityStates.ZotStates
             base.FixedUpdate();
             if (isAuthority)
             {
-                EldritchFury nextState = new EldritchFury();
-                outer.SetState(nextState);
+                outer.SetState(new EldritchFury());
             }
         }
         public override void OnExit()

@@ -57,7 +57,6 @@ namespace EntityStates.ZotStates
             {
                 modelAnimator = GetModelAnimator();
                 modelTransform = GetModelTransform();
-                ChildLocator component = modelTransform.GetComponent<ChildLocator>();
                 if (fixedAge >= 4)
                 {
                     outer.SetNextStateToMain();
