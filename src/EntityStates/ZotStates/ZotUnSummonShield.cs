@@ -21,24 +21,24 @@ namespace EntityStates.ZotStates
             modelTransform = GetModelTransform();
             PlayAnimation("Shields In Or Out", "ShieldsIn", null, 1f);
             
-            ChildLocator component = modelTransform.GetComponent<ChildLocator>();
-            if (component)
+            ChildLocator childLocator = modelTransform.GetComponent<ChildLocator>();
+            if (childLocator)
             {
                 GameObject VagrantNova = Resources.Load<GameObject>("prefabs/effects/impacteffects/VagrantCannonExplosion");
                 GameObject FusionEffect = Resources.Load<GameObject>("prefabs/effects/impacteffects/FusionCellExplosion");
-                Transform transform = component.FindChild("LeftHand");
-                Transform transform2 = component.FindChild("RightHand");
-                if (transform)
+                Transform leftHand = childLocator.FindChild("LeftHand");
+                Transform rightHand = childLocator.FindChild("RightHand");
+                if (leftHand)
                 {
                     EffectData effectData = new EffectData();
-                    effectData.origin = transform.position;
+                    effectData.origin = leftHand.position;
                     effectData.scale = 1f;
                     EffectManager.SpawnEffect(VagrantNova, effectData, false);
                 }
-                if (transform2)
+                if (rightHand)
                 {
                     EffectData effectData = new EffectData();
-                    effectData.origin = transform2.position;
+                    effectData.origin = rightHand.position;
                     effectData.scale = 1f;
                     EffectManager.SpawnEffect(FusionEffect, effectData, false);
                 }
