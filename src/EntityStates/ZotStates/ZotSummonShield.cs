@@ -13,7 +13,7 @@ namespace EntityStates.ZotStates
         private Animator modelAnimator;
         private Transform modelTransform;
 
-        public object Summonduration { get; private set; }
+        public bool ShieldsSummoned { get; private set; }
 
         public override void OnEnter()
         {
@@ -49,7 +49,7 @@ namespace EntityStates.ZotStates
                     EffectManager.SpawnEffect(FusionEffect, effectData, false);
                 }
             }
-            Summonduration = true;
+            ShieldsSummoned = true;
         }
 
         public override InterruptPriority GetMinimumInterruptPriority()
